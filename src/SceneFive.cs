@@ -9,7 +9,7 @@ public class SceneFive : MonoBehaviour {
     public GameObject Panel;
 	// Use this for initialization
 	void Start () {
-        Injectedmethoed();
+        this.Injectedmethoed();
         // The cake sprite name is built from the object chosen earlier, e.g. value 2 gives
         // "cake2".
         GameObject.Find("Cake").GetComponent<tk2dSprite>().SetSprite("cake" + GameManager.Instance.i_isObj);
@@ -33,7 +33,7 @@ public class SceneFive : MonoBehaviour {
         GameObject.Find("Next_Btn").transform.localScale = new Vector2(1, 1);
     }
     void Paused_Fun() {
-        Injectedmethoed();
+        this.Injectedmethoed();
         Debug.Log("Paused Fun Activate");
         iTween.ScaleTo(GameObject.Find("P_Bg"), iTween.Hash("scale", new Vector3(1, 1, 1), "time", (float)0.5, "easeType", iTween.EaseType.easeOutBack, "delay", (float)0.5));
         // While paused only the resume button takes clicks; Resume_Fun reverses both flags and the

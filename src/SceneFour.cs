@@ -5,7 +5,7 @@ public class SceneFour : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-        Injectedmethoed();
+        this.Injectedmethoed();
         // Cream sprite follows the earlier choice, e.g. value 3 gives "c3".
         GameObject.Find("cream").GetComponent<tk2dSprite>().SetSprite("c" + GameManager.Instance.i_isObj);
         GameObject.Find("Spoon").AddComponent<Drag>();

@@ -9,7 +9,7 @@ public partial class SceneOne : MonoBehaviour {
     void Start()
     {
 
-        Injectedmethoed();
+        this.Injectedmethoed();
         Debug.LogError("zzz21");
         iTween.MoveTo(GameObject.Find("Flour"), iTween.Hash("x", 2.33f, "y", 0.8361f, "easetype", iTween.EaseType.easeInBack, "delay", 0.5f));
         iTween.MoveTo(GameObject.Find("plate"), iTween.Hash("x", 1.388f, "y", -0.7486f, "easetype", iTween.EaseType.easeInBack, "delay", 1.3f));

@@ -1,10 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 using System.Collections;
-using UnityEngine.SocialPlatforms;
-using UnityEngine.UI;
 using System.Runtime.CompilerServices;
-using tk2dRuntime;
 
 public class SceneSeven : MonoBehaviour
 {

@@ -25,7 +25,7 @@ public partial class SceneThree : MonoBehaviour
 	#region Start
 	void Start () 
 	{
-		Injectedmethoed();
+		this.Injectedmethoed();
 		iTween.MoveTo(GameObject.Find("plate"), iTween.Hash("x", 1.2692f,"y", -0.2282f, "easetype", iTween.EaseType.easeInBack, "delay", 0.3f));
 		
 		iTween.MoveTo(GameObject.Find("cream_B"), iTween.Hash("x", 2.2071f,"y", -1.3423f, "easetype", iTween.EaseType.easeInBack, "delay", 0.6f));
@@ -527,7 +527,7 @@ public partial class SceneThree : MonoBehaviour
 	#region Paused_Fun
 	void Paused_Fun()
 	{
-		Injectedmethoed();
+		this.Injectedmethoed();
 		Debug.Log("Paused Fun Activate");
 		iTween.ScaleTo(GameObject.Find("P_Bg"), iTween.Hash("scale" , new Vector3(1,1,1) , "time" , 0.5f ,"easeType" , iTween.EaseType.easeOutBack ,"delay" , 0.5f));
 		// Only one of the pause and resume buttons is enabled at a time.
