@@ -20,6 +20,12 @@ public abstract class GameTest
     protected static GameObject Find(string name) => GameObject.Find(name);
     protected static tk2dSprite Sprite(string name) => Find(name).GetComponent<tk2dSprite>();
     protected static Vector3 Pos(string name) => Find(name).transform.position;
+    protected static void AssertAt(string name, float x, float y)
+    {
+        Assert.Equal(x, Pos(name).x, 3);
+        Assert.Equal(y, Pos(name).y, 3);
+    }
+
     protected static float Scale(string name) => Find(name).transform.localScale.x;
     protected static bool Draggable(string name) => Find(name)?.GetComponent<Drag>() != null;
     protected static bool Sounding(string name) => Find(name).GetComponent<AudioSource>().isPlaying;

@@ -34,7 +34,7 @@ public class StartAndMixTests : GameTest
         Assert.Equal("Bowl", Find("butter2").transform.parent.name);
         player.Wait(1);
         Assert.True(Draggable("mixer") && Draggable("Spoon"));
-        Assert.Equal(1.25f, Pos("Spoon").x, 3);
+        AssertAt("Spoon", 1.25f, 1.78f);
     }
 
     [Fact]
@@ -99,7 +99,7 @@ public class StartAndMixTests : GameTest
         Assert.Equal(1, Scale("Next_Btn"));
         Assert.True(Sparkling("Particle_Star3"));
         Assert.False(Draggable("mixer"));
-        Assert.Equal(4.321f, Pos("mixer").y, 3);
+        AssertAt("mixer", 2.845f, 4.321f);
     }
 
     [Fact]
@@ -154,7 +154,7 @@ public class StartAndMixTests : GameTest
     {
         Start("Scene4");
         player.Wait(1.6f);
-        Assert.Equal(-0.256f, Pos("Spoon").x, 3);
+        AssertAt("Spoon", -0.256f, 1.6404f);
         Assert.Equal(0, Scale("indicator"));
         player.Wait(0.5f);
         Assert.Equal(1, Scale("indicator"));
