@@ -32,7 +32,11 @@ public class BakeAndCreamTests : GameTest
         player.Drag("Bowl", -4, -1);
         Assert.Equal(new Vector3(-2, 0, 0), Pos("Bowl"));
         player.Drag("Bowl", 2, 1);
+        player.Wait(2.8f);
+        Assert.NotNull(Find("mixing"));
         WaitUntil(() => Find("Bowl") == null);
+        Assert.Null(Find("mixing"));
+        Assert.Equal(new[] { "no mixing here" }, player.Look("mixing"));
         player.Wait(2);
         Assert.Equal(1, Scale("B_mixing"));
         AssertAt("mold", -2.22f, -0.772f);

@@ -10,7 +10,10 @@ public class DecorateAndEatTests : GameTest
     {
         Start("Scene4");
         GameManager.Instance.i_isObj = 3;
-        player.Wait(2.5f);
+        player.Wait(1.6f);
+        AssertAt("Spoon", -0.256f, 1.6404f);
+        Assert.Equal(0, Scale("indicator"));
+        player.Wait(0.9f);
         Assert.Equal("c3", Sprite("cream").spriteName);
         Assert.Equal(1, Scale("indicator"));
         Vector3 home = Pos("Spoon");

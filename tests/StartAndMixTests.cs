@@ -148,28 +148,4 @@ public class StartAndMixTests : GameTest
         Assert.Equal(3, Application.loadedLevel);
         Assert.True(Sounding("BgSound"));
     }
-
-    [Fact]
-    public void AnOncompleteCanStartACoroutineOnItsTarget()
-    {
-        Start("Scene4");
-        player.Wait(1.6f);
-        AssertAt("Spoon", -0.256f, 1.6404f);
-        Assert.Equal(0, Scale("indicator"));
-        player.Wait(0.5f);
-        Assert.Equal(1, Scale("indicator"));
-    }
-
-    [Fact]
-    public void ADestroyedObjectTakesItsChildrenAndIsNoLongerFound()
-    {
-        Start("Scene2");
-        player.Drag("Bowl", 2, 1);
-        player.Wait(2.8f);
-        Assert.NotNull(Find("mixing"));
-        player.Wait(1);
-        Assert.Null(Find("Bowl"));
-        Assert.Null(Find("mixing"));
-        Assert.Equal(new[] { "no mixing here" }, player.Look("mixing"));
-    }
 }
