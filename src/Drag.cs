@@ -793,6 +793,10 @@ public class Drag : MonoBehaviour {
         {   
             iTween.ShakeRotation(GameObject.Find("Egg1"), iTween.Hash("amount", new Vector3(0, 0, 10), "time", 0.7f, "easetype", iTween.EaseType.easeInExpo, "Looptype", "pingpong"));
         }
+        if (gameObject.name == "Egg2")
+        {
+            iTween.ShakeRotation(GameObject.Find("Egg2"), iTween.Hash("amount", new Vector3(0, 0, 5), "time", 0.7f, "easetype", iTween.EaseType.easeInExpo, "Looptype", "pingpong"));
+        }
 
         if (gameObject.transform.tag == "Scene1_Item")
         {

@@ -17,9 +17,7 @@ public class SceneFive : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        if (Input.GetKey(KeyCode.Escape)) {
-            // GetKey holds true every frame the key is down, so this may fire on more than one
-            // frame before the load takes effect.
+        if (Input.GetKeyDown(KeyCode.Escape)) {
             Application.LoadLevel(Application.loadedLevel - 1);
         }
 	}

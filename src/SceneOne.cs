@@ -375,9 +375,8 @@ public partial class SceneOne : MonoBehaviour {
 
     void Update()
     {
-        // GetKey is true on every frame the key is held, so this can call LoadLevel more than once
-        // before the scene changes.
-        if (Input.GetKey(KeyCode.Escape))
+        // GetKeyDown is true only on the frame the key goes down, so a held key goes back once.
+        if (Input.GetKeyDown(KeyCode.Escape))
         {
             // This goes back to the scene one index lower in the build settings. It depends on the
             // build order.

@@ -5,6 +5,7 @@ using System.Runtime.CompilerServices;
 
 public class SceneSeven : MonoBehaviour
 {
+	bool BtnIn;
 	// Use this for initialization
 	void Start ()
 	{
@@ -69,10 +70,11 @@ public class SceneSeven : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
 	{
-		// This runs every frame once EatCount reaches 8 or more, so the four MoveTo tweens are
-		// started again each frame while the count stays there.
-		if(GameManager.Instance.EatCount >= 8)
+		// Once EatCount reaches 8 the four MoveTo tweens start; BtnIn keeps them from starting
+		// again on later frames.
+		if(GameManager.Instance.EatCount >= 8 && !BtnIn)
 		{
+			BtnIn = true;
 			// Replay and Home go to x 3.18 and RateUs and Eat go to x -3.18, in two rows at y
 			// 0.9452 and 2.0116; the delays from 0.5 to 0.7 seconds stagger their arrival.
 			iTween.MoveTo(GameObject.Find("Replay_Btn"),iTween.Hash("x",3.18f,"y",0.9452f,"easetype",iTween.EaseType.easeInBack,"delay",0.5f));

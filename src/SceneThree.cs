@@ -43,9 +43,8 @@ public partial class SceneThree : MonoBehaviour
 
 
 		Panel.SetActive(false);
-		// AddDrag is called here at once, and again when the milk bottle's tween completes.
-		AddDrag();
 		CreamIn = false;
+		GameManager.Instance.PanelOn = false;
 		btnpressed = 0;
 	}
 	#endregion
@@ -68,7 +67,7 @@ public partial class SceneThree : MonoBehaviour
 	void Update () 
 	{
 		// Escape returns to the previous scene by build index.
-		if(Input.GetKey(KeyCode.Escape))
+		if(Input.GetKeyDown(KeyCode.Escape))
 		{
 			Application.LoadLevel(Application.loadedLevel - 1);
 		}

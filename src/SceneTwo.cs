@@ -230,7 +230,7 @@ public class SceneTwo : MonoBehaviour {
 	}
 
 	void Update () {
-		if (Input.GetKey (KeyCode.Escape)) {		
+		if (Input.GetKeyDown (KeyCode.Escape)) {		
 			// Escape goes to the previous build index, so this scene must sit directly after the
 			// one Back should return to.
 			Application.LoadLevel (Application.loadedLevel - 1);

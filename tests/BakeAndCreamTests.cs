@@ -115,7 +115,9 @@ public class BakeAndCreamTests : GameTest
     public void SceneThreePoursSevenItemsHandingTheDragOn()
     {
         Start("Scene3");
-        player.Wait(0.1f);
+        player.Wait(3.9f);
+        Assert.False(Draggable("Water_Bottle"));
+        player.Wait(0.3f);
         for (int i = 0; i < SceneThreeOrder.Length; i++)
         {
             Assert.Equal(new[] { SceneThreeOrder[i] }, SceneThreeOrder.Skip(i).Where(Draggable));
@@ -203,6 +205,12 @@ public class BakeAndCreamTests : GameTest
         Assert.False(panel.activeInHierarchy);
         player.Click("P_Resume_X");
         Assert.True(panel.activeInHierarchy);
+
+        Application.LoadLevel("Scene3");
+        player.Wait(0.1f);
+        player.Click("Paused_Menu");
+        player.Click("P_Resume_X");
+        Assert.False(Find("Scene_3").GetComponent<SceneThree>().Panel.activeInHierarchy);
     }
 
     [Fact]

@@ -107,6 +107,7 @@ public class DecorateAndEatTests : GameTest
         AssertAt("RateUs_Btn", -3.18f, 0.9452f);
         player.Wait(2);
         AssertAt("Eat_Btn", -3.18f, 2.0116f);
+        Assert.Single(Find("Home_Btn").GetComponents<iTween>());
         player.Click("Eat_Btn");
         player.Wait(0.6f);
         Assert.Equal(0, mask.childCount);
@@ -132,10 +133,10 @@ public class DecorateAndEatTests : GameTest
     public void EscapeGoesBackOneStepInScenesFourAndFive()
     {
         Start("Scene4");
-        player.Key(KeyCode.Escape);
+        HoldEscape();
         Assert.Equal(4, Application.loadedLevel);
         Start("Scene5");
-        player.Key(KeyCode.Escape);
+        HoldEscape();
         Assert.Equal(5, Application.loadedLevel);
     }
 
@@ -167,7 +168,7 @@ wait 1
 drag mold -2 -1
 wait 1.5
 click Next_Btn
-wait 1
+wait 5
 {pours3.Replace("drag plate", toppings + "drag plate")}
 wait 1
 press mixer
@@ -207,5 +208,7 @@ wait 1";
         Assert.Contains(seen, line => line.StartsWith("Doll ") && line.Contains(" sprite d3 "));
         Assert.Contains(seen, line => line.StartsWith("Skirt ") && line.Contains(" sprite c4 "));
         Assert.Equal(0, Application.loadedLevel);
+        Assert.Single(Engine.objects, o => o.name == "BgSound");
+        Assert.True(Sounding("BgSound"));
     }
 }

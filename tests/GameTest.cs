@@ -31,6 +31,14 @@ public abstract class GameTest
     protected static bool Sounding(string name) => Find(name).GetComponent<AudioSource>().isPlaying;
     protected static bool Sparkling(string name) => Find(name).GetComponent<ParticleSystem>().isPlaying;
 
+    /// <summary>Holds Escape for half a second, as a user's press lasts more than a frame.</summary>
+    protected void HoldEscape()
+    {
+        Engine.keys.Add(KeyCode.Escape);
+        player.Wait(0.5f);
+        Engine.keys.Remove(KeyCode.Escape);
+    }
+
     protected void WaitUntil(Func<bool> done, float limit = 10)
     {
         for (float t = 0; !done(); t += 0.1f)

@@ -132,7 +132,7 @@ public class StartAndMixTests : GameTest
     public void EscapeInSceneTwoGoesBackToSceneOne()
     {
         Start("Scene2");
-        player.Key(KeyCode.Escape);
+        HoldEscape();
         Assert.Equal(2, Application.loadedLevel);
         Assert.NotNull(Find("Scene_1"));
     }

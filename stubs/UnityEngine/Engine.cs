@@ -22,6 +22,7 @@ namespace UnityEngine
         public static Action<string> buildScene;
         public static Vector3 pointer;
         public static readonly HashSet<KeyCode> keys = new HashSet<KeyCode>();
+        internal static readonly HashSet<KeyCode> keysBefore = new HashSet<KeyCode>();
         internal static readonly List<MonoBehaviour> starting = new List<MonoBehaviour>();
         internal static readonly List<Object> destroying = new List<Object>();
         internal static int loadedLevel;
@@ -48,6 +49,7 @@ namespace UnityEngine
             routines.Clear();
             pointerEvents.Clear();
             keys.Clear();
+            keysBefore.Clear();
             levelToLoad = null;
             held = null;
         }
@@ -104,6 +106,8 @@ namespace UnityEngine
 
             foreach (Object o in destroying.ToArray()) Remove(o);
             destroying.Clear();
+            keysBefore.Clear();
+            keysBefore.UnionWith(keys);
             if (levelToLoad != null)
             {
                 int index = levelToLoad.Value;
@@ -225,9 +229,10 @@ namespace UnityEngine
     {
         public static Vector3 mousePosition => Engine.pointer;
 
-        public static bool GetKey(KeyCode key)
+        /// <summary>True only in the first frame that the key is held.</summary>
+        public static bool GetKeyDown(KeyCode key)
         {
-            return Engine.keys.Contains(key);
+            return Engine.keys.Contains(key) && !Engine.keysBefore.Contains(key);
         }
     }
 

@@ -30,6 +30,12 @@ namespace UnityEngine
             return copy;
         }
 
+        /// <summary>The behaviours of type T that are not destroyed, on active objects.</summary>
+        public static T[] FindObjectsOfType<T>() where T : Component
+        {
+            return Engine.objects.Where(o => o.activeInHierarchy).SelectMany(o => o.GetComponents<T>()).Where(c => !c.destroyed).ToArray();
+        }
+
         public static void DontDestroyOnLoad(Object target)
         {
             ((GameObject)target).kept = true;
