@@ -33,7 +33,7 @@ public class SceneFive : MonoBehaviour {
     void Paused_Fun() {
         this.Injectedmethoed();
         Debug.Log("Paused Fun Activate");
-        iTween.ScaleTo(GameObject.Find("P_Bg"), iTween.Hash("scale", new Vector3(1, 1, 1), "time", (float)0.5, "easeType", iTween.EaseType.easeOutBack, "delay", (float)0.5));
+        iTween.ScaleTo(GameObject.Find("P_Bg"), iTween.Hash("scale", new Vector3(1, 1, 1), "time", 0.5f, "easeType", iTween.EaseType.easeOutBack, "delay", 0.5f));
         // While paused only the resume button takes clicks; Resume_Fun reverses both flags and the
         // panel.
         GameObject.Find("Paused_Menu").GetComponent<tk2dButton>().enabled = false;

@@ -11,8 +11,8 @@ public class SceneFour : MonoBehaviour {
         GameObject.Find("Spoon").AddComponent<Drag>();
         // On completion iTween calls Spoon_Move on this object, which starts the looping drag
         // hint.
-        iTween.MoveTo(GameObject.Find("Spoon"), iTween.Hash("x", -0.256f, "y", 1.6404f, "easetype", iTween.EaseType.easeInBack, "delay", (float)0.5, "oncomplete", "Spoon_Move", "oncompletetarget", gameObject));
-        iTween.MoveTo(GameObject.Find("Bowl"), iTween.Hash("x", -2.8644, "y", -0.3734f, "easetype", iTween.EaseType.easeInBack, "delay", (float)0.3));
+        iTween.MoveTo(GameObject.Find("Spoon"), iTween.Hash("x", -0.256f, "y", 1.6404f, "easetype", iTween.EaseType.easeInBack, "delay", 0.5f, "oncomplete", "Spoon_Move", "oncompletetarget", gameObject));
+        iTween.MoveTo(GameObject.Find("Bowl"), iTween.Hash("x", -2.8644, "y", -0.3734f, "easetype", iTween.EaseType.easeInBack, "delay", 0.3f));
 	}
     IEnumerator Spoon_Move() {
         yield return new WaitForSeconds(0.5f);

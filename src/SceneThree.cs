@@ -423,11 +423,11 @@ public partial class SceneThree : MonoBehaviour
 			float jumpY = Random.Range(-0.36f , -0.73f);
 			
 			print("Obj Index : " + GameManager.Instance.i_isObj);
-			curScreenPoint = (new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z));
+			curScreenPoint = new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z);
 			Vector3 curPosition_z  = Camera.main.ScreenToWorldPoint(curScreenPoint + offset);
 			// Spawns at the pointer's world position, then jumps into the bowl area with power 3,
 			// one jump, over 1 second.
-			Obj_2 = (GameObject)Instantiate(M_Objts[(GameManager.Instance.i_isObj - 1)]);
+			Obj_2 = (GameObject)Instantiate(M_Objts[GameManager.Instance.i_isObj - 1]);
 			Obj_2.transform.position = new Vector3(curPosition_z.x ,curPosition_z.y,0);
 			
 			Obj_2.transform.DOJump(new Vector3(jumpX , jumpY ,0), 3, 1, 1).SetEase(Ease.Linear);
@@ -452,9 +452,9 @@ public partial class SceneThree : MonoBehaviour
 			float jumpY = Random.Range(-0.36f , -0.73f);
 			
 			print("Obj Index : " + GameManager.Instance.i_isObj);
-			curScreenPoint = (new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z));
+			curScreenPoint = new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z);
 			Vector3 curPosition_z  = Camera.main.ScreenToWorldPoint(curScreenPoint + offset);
-			Obj_2 = (GameObject)Instantiate(M_Objts[(GameManager.Instance.i_isObj - 1)]);
+			Obj_2 = (GameObject)Instantiate(M_Objts[GameManager.Instance.i_isObj - 1]);
 			Obj_2.transform.position = new Vector3(curPosition_z.x ,curPosition_z.y,0);
 			
 			Obj_2.transform.DOJump(new Vector3(jumpX , jumpY ,0), 3, 1, 1).SetEase(Ease.Linear);
@@ -502,7 +502,7 @@ public partial class SceneThree : MonoBehaviour
 	{
 		// Assigning the callback, rather than adding to it, replaces any earlier handler, so
 		// MixingCmplt_Func is the only one to run.
-		GameObject.Find("final_layer").GetComponent<tk2dSpriteAnimator>().AnimationCompleted = new System.Action<tk2dSpriteAnimator, tk2dSpriteAnimationClip>(this.MixingCmplt_Func);
+		GameObject.Find("final_layer").GetComponent<tk2dSpriteAnimator>().AnimationCompleted = MixingCmplt_Func;
 		if(GameObject.Find("final_layer").GetComponent<tk2dSpriteAnimator>().Paused)
 		{
 			GameObject.Find("final_layer").GetComponent<tk2dSpriteAnimator>().Resume();
@@ -511,7 +511,7 @@ public partial class SceneThree : MonoBehaviour
 		{
 			// The clip name is built from the chosen topping, e.g. i_isObj 2 plays "F2". A paused
 			// clip is resumed instead of restarted.
-			GameObject.Find("final_layer").GetComponent<tk2dSpriteAnimator>().Play("F" + (GameManager.Instance.i_isObj));
+			GameObject.Find("final_layer").GetComponent<tk2dSpriteAnimator>().Play("F" + GameManager.Instance.i_isObj);
 		}
 	}
 	#endregion
