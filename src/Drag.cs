@@ -603,12 +603,12 @@ public class Drag : MonoBehaviour {
                                 {
                                     GameObject.Find("B_fruit").GetComponent<tk2dSprite>().SetSprite("f-m"+GameManager .Instance .i_isObj);
                                     GameObject.Find("B_fruit").transform.localScale = new Vector2(1f, 1f);                                   
-                                    // GetChild(zm) is read while the children are being destroyed.
+                                    // GetChild(i) is read while the children are being destroyed.
                                     // Destroy is deferred to the end of the frame, so childCount
                                     // does not shrink during the loop.
-                                    for (int zm = 0; zm < GameObject.Find("Fruit").transform.childCount; zm++)
+                                    for (int i = 0; i < GameObject.Find("Fruit").transform.childCount; i++)
                                     {
-                                        Destroy(GameObject.Find("Fruit").transform.GetChild(zm).gameObject);
+                                        Destroy(GameObject.Find("Fruit").transform.GetChild(i).gameObject);
                                     }
                                     GameObject.Find("B_fruit").GetComponent<tk2dSprite>().color = new Color(1, 1, 1, GameObject.Find("B_fruit").GetComponent<tk2dSprite>().color.a - 0.075f);
                                 }
