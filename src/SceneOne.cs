@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections;
 
-public partial class SceneOne : MonoBehaviour {
+public class SceneOne : MonoBehaviour {
 
     public int count;
     public int sorting_order;

@@ -3,7 +3,7 @@ using System.Collections;
 using DG.Tweening;
 
 
-public partial class SceneThree : MonoBehaviour 
+public class SceneThree : MonoBehaviour 
 {
 	public GameObject Panel;
 	public int count;
